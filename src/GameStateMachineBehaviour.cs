@@ -238,13 +238,13 @@ public class GameStateMachineBehaviour : StateMachineBehaviour2DEx {
 
 
     /// <summary>
-    /// Steps one depth deeper in enum order, never past FivePlayer. For example, Start gives the
-    /// value after it, and FivePlayer stays FivePlayer.
+    /// Steps one depth deeper in enum order, never past NumberOfStates. For example, Start gives the
+    /// value after it, and FivePlayer gives NumberOfStates, which ends the game.
     /// </summary>
     StoryboardBehaviour.StoryboardState GetNextDepth(){
         
         StoryboardBehaviour.StoryboardState currentDepth = _currentPlaythroughDepth;
-        if (currentDepth < StoryboardBehaviour.StoryboardState.FivePlayer) {
+        if (currentDepth < StoryboardBehaviour.StoryboardState.NumberOfStates) {
             currentDepth = (StoryboardBehaviour.StoryboardState)((int)currentDepth + 1);
         }
         return currentDepth;
