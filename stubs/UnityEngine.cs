@@ -21,7 +21,6 @@ namespace UnityEngine
             return ReferenceEquals(Alive(a), Alive(b));
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object && this == (Object)o; }
         public override int GetHashCode() { return base.GetHashCode(); }
         static Object Alive(Object o) { return ReferenceEquals(o, null) || o.destroyed ? null : o; }
@@ -206,15 +205,13 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class WaitForEndOfFrame : YieldInstruction { }
+    public class WaitForEndOfFrame { }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
