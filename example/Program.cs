@@ -60,7 +60,13 @@ public static class Program
         EndOfGameUiManager endOfGame = Object.FindObjectOfType<EndOfGameUiManager>();
         if (endOfGame != null) Show("end panel", endOfGame.endOfGamePanel.activeSelf ? "shown" : "hidden");
         CameraManager zoom = Object.FindObjectOfType<CameraManager>();
-        if (Camera.main != null) Show("camera", zoom != null && zoom.IsZooming ? "zooming" : Camera.main.transform.position);
+        if (Camera.main != null)
+        {
+            // The zoom to a scenario's hint starts on the frame that the zoom to the scenario ends.
+            Vector3 at = Camera.main.transform.position;
+            bool onScenario = Resources.FindObjectsOfTypeAll<ScenarioBehaviour>().Any(s => s.CameraTransform.position.Equals(at));
+            Show("camera", zoom != null && zoom.IsZooming && !onScenario ? "zooming" : at);
+        }
         Show("window light", Object.FindObjectOfType<WindowOverlayController>()?.renderer.enabled);
         Show("sprite shadows", Object.FindObjectOfType<sPRITEcASTsHADOWS>()?.renderer.castShadows);
     }
