@@ -245,7 +245,7 @@ public class GameStateMachineBehaviour : StateMachineBehaviour2DEx {
         
         StoryboardBehaviour.StoryboardState currentDepth = _currentPlaythroughDepth;
         if (currentDepth < StoryboardBehaviour.StoryboardState.NumberOfStates) {
-            currentDepth = (StoryboardBehaviour.StoryboardState)((int)currentDepth + 1);
+            currentDepth = currentDepth + 1;
         }
         return currentDepth;
     }
